@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Storage;
 using System.IO;
 using EasyStorage;
 
@@ -420,11 +419,11 @@ namespace BelriZa
 
             if (showIntroScreen == true)
             {
-                spriteBatch.Draw(texIntroScreen, recIntroScreen, new Color(255, 255, 255, (byte)MathHelper.Clamp(alpha, 0, 255)));
+                spriteBatch.Draw(texIntroScreen, recIntroScreen, new Color(255, 255, 255, (int)MathHelper.Clamp(alpha, 0, 255)));
             }
             else if (showTitleScreen == true)
             {
-                spriteBatch.Draw(texTitleScreen, recTitleScreen, new Color(255, 255, 255, (byte)MathHelper.Clamp(alpha, 0, 255)));
+                spriteBatch.Draw(texTitleScreen, recTitleScreen, new Color(255, 255, 255, (int)MathHelper.Clamp(alpha, 0, 255)));
                 if (alpha >= 255)
                 {
                     spriteBatch.DrawString(font, "PRESS START", new Vector2(980, 520), Color.White);
@@ -436,7 +435,7 @@ namespace BelriZa
             }
             else if (showStoryScreen == true)
             {
-                spriteBatch.Draw(texStoryScreen, recStoryScreen, new Color(255, 255, 255, (byte)MathHelper.Clamp(alpha, 0, 255)));
+                spriteBatch.Draw(texStoryScreen, recStoryScreen, new Color(255, 255, 255, (int)MathHelper.Clamp(alpha, 0, 255)));
             }
             else
             {

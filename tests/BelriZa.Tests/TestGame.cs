@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using EasyStorage;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BelriZa.Tests
+{
+    // Game1 wie Program.Main es erzeugt, mit dem Pad-Ersatz; Update wird mit Spielzeit getrieben
+    public class TestGame : Game1
+    {
+        // Nie freigeben: Dispose beendet SDL, und das naechste Spiel stuerzt ab
+        static readonly List<Game> games = new List<Game>();
+        public readonly VirtualPad Pad;
+        public readonly string SaveFolder;
+
+        public TestGame(string saveFolder = null)
+        {
+            games.Add(this);
+            SaveFolder = saveFolder ?? Directory.CreateTempSubdirectory("belriza").FullName;
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", SaveFolder);
+            Global.SaveDevice = null;
+            Pad = new VirtualPad(this, null);
+            Components.Add(Pad);
+            RunOneFrame();
+        }
+
+        public string SaveFile(string fileName)
+        {
+            return Path.Combine(SaveFolder, Global.containerName, fileName);
+        }
+
+        public void Step(int count = 1, int milliseconds = 16)
+        {
+            for (int i = 0; i < count; i++)
+                Update(new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(milliseconds)));
+        }
+
+        public void StepUntil(Func<bool> done, int milliseconds = 16)
+        {
+            for (int i = 0; i < 100000 && !done(); i++)
+                Step(1, milliseconds);
+            Assert.True(done());
+        }
+
+        public void Press(string button)
+        {
+            Pad.Apply("press " + button);
+            Step();
+            Pad.Apply("release " + button);
+            Step();
+        }
+
+        // Intro abwarten, auf dem Titel Start druecken
+        public void ToMainMenu()
+        {
+            StepUntil(() => showTitleScreen);
+            Press("Start");
+            StepUntil(() => showMainMenu);
+        }
+    }
+}
