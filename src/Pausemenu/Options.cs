@@ -159,6 +159,7 @@ namespace BelriZa {
 						if (newSettings.vecDotMusic.X > 443) {
 							newSettings.volMusic -= 0.1f;
 							newSettings.vecDotMusic.X -= 26;
+							if (newSettings.volMusic < 0) newSettings.volMusic = 0.0f;
 							MediaPlayer.Volume = newSettings.volMusic;
 						}
 
@@ -212,6 +213,7 @@ namespace BelriZa {
 						if (newSettings.vecDotSFX.X < 656) {
 							newSettings.volSFX += 0.1f;
 							newSettings.vecDotSFX.X += 26;
+							if (newSettings.volSFX > 1) newSettings.volSFX = 1.0f;
 							SoundEffect.MasterVolume = newSettings.volSFX;
 							MainMenu.MenuChoose.Play();
 						}

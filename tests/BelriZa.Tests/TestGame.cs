@@ -19,13 +19,20 @@ namespace BelriZa.Tests
 
         public TestGame(string saveFolder = null)
         {
-            games.Add(this);
-            SaveFolder = saveFolder ?? Directory.CreateTempSubdirectory("belriza").FullName;
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", SaveFolder);
-            Global.SaveDevice = null;
+            SaveFolder = UseSaveFolder(this, saveFolder);
             Pad = new VirtualPad(this, null);
             Components.Add(Pad);
             RunOneFrame();
+        }
+
+        // Jedes Spiel bekommt einen eigenen Speicherordner und waehlt sein Geraet neu
+        public static string UseSaveFolder(Game game, string saveFolder = null)
+        {
+            games.Add(game);
+            saveFolder = saveFolder ?? Directory.CreateTempSubdirectory("belriza").FullName;
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", saveFolder);
+            Global.SaveDevice = null;
+            return saveFolder;
         }
 
         public string SaveFile(string fileName)
