@@ -68,5 +68,27 @@ namespace BelriZa.Tests
             Press("Start");
             StepUntil(() => showMainMenu);
         }
+
+        // Neues Spiel: Story, dann 5 s der Levelbildschirm, dann das Spiel
+        public void ToPlay()
+        {
+            ToMainMenu();
+            Press("A");
+            StepUntil(() => !showStoryScreen);
+            StepUntil(() => !LevelCreator.LevelScreen);
+        }
+
+        // Fuer Tests, die nur den Ablauf der Level betreffen
+        public static void ClearEnemies()
+        {
+            LevelCreator.enemyList.Clear();
+            LevelCreator.bugList.Clear();
+            LevelCreator.bug1List.Clear();
+            LevelCreator.spiderList.Clear();
+            LevelCreator.spider1List.Clear();
+            LevelCreator.airplaneList.Clear();
+            LevelCreator.laserList.Clear();
+            LevelCreator.wormList.Clear();
+        }
     }
 }

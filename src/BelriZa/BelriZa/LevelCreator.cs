@@ -113,6 +113,7 @@ namespace BelriZa
         public static bool LaserSignActive;
         public static bool ShowEndscreen = false;
         public static float EndscreenTime = 20000;
+        static GamePadState gamepadState;
         #endregion
 
         public static ContentManager ContentClass;
@@ -2598,7 +2599,6 @@ namespace BelriZa
         {
             if (BuyScreen)
             {
-                GamePadState gamepadState = GamePad.GetState(Game1.Index);
                 if (Guide.IsTrialMode)
                 {
                     SignedInGamer gamer = Gamer.SignedInGamers[Game1.Index];
@@ -2626,7 +2626,7 @@ namespace BelriZa
             }
             else if (showScoreScreen)
             {
-                GamePadState gamepadState = GamePad.GetState(Game1.Index);
+                gamepadState = GamePad.GetState(Game1.Index);
 
                 if (gamepadState.IsButtonDown(Buttons.B))
                 {
