@@ -102,6 +102,14 @@ namespace BelriZa.Tests
             Assert.False(Game1.pause);
             Assert.Equal(MediaState.Playing, MediaPlayer.State);
 
+            // Ein Pad, das nicht mehr verbunden ist, pausiert das Spiel auch
+            Game1.Index = Microsoft.Xna.Framework.PlayerIndex.Two;
+            game.Step();
+            Assert.True(Game1.pause);
+            Game1.Index = Microsoft.Xna.Framework.PlayerIndex.One;
+            game.Press("A");
+            Assert.False(Game1.pause);
+
             game.Step(10);
             game.Press("Start");
             game.Press("DPadDown");
