@@ -9,7 +9,7 @@ namespace EasyStorage
 {
     public enum Language { English, German }
 
-    public enum SaveDeviceEventResponse { Nothing, Prompt, Force }
+    public enum SaveDeviceEventResponse { Nothing, Force }
 
     public class SaveDeviceEventArgs : EventArgs
     {
@@ -18,12 +18,8 @@ namespace EasyStorage
 
     public static class EasyStorageSettings
     {
-        public static Language[] SupportedLanguages { get; private set; }
-
-        public static void SetSupportedLanguages(params Language[] languages)
-        {
-            SupportedLanguages = languages;
-        }
+        // Der Ersatz zeigt keine Dialoge, die zu uebersetzen waeren
+        public static void SetSupportedLanguages(params Language[] languages) { }
     }
 
     public interface IAsyncSaveDevice
@@ -42,7 +38,7 @@ namespace EasyStorage
         public event EventHandler<SaveDeviceEventArgs> DeviceDisconnected;
 
         // Der Ordner des Geraets, sobald es gewaehlt ist
-        protected string rootFolder;
+        string rootFolder;
         bool prompt;
 
         protected SaveDevice() : base(null) { }
