@@ -91,8 +91,8 @@ namespace BelriZa
 
         public bool CheckCollision(Rectangle recPlayerPosition)
         {
-            if (recEnemyCollision.Intersects(recPlayerPosition) || 
-                recEnemyCollision1.Intersects(recPlayerPosition) && 
+            if ((recEnemyCollision.Intersects(recPlayerPosition) || 
+                recEnemyCollision1.Intersects(recPlayerPosition)) && 
                 recEnemyAnimation.X!=0)
             {
                 return true;
@@ -308,7 +308,7 @@ namespace BelriZa
                     Pixel += 1;
                     Time = 0;
                 }
-                else if (Background.scrolling) 
+                else if (Pixel > 425 && Background.scrolling) 
                     Background.scrolling = false;
 
                 //Raupenanimation
@@ -323,7 +323,7 @@ namespace BelriZa
 
                 //Kuppelanimation
 
-                if (DomeAnimationTime <= 0)
+                if (DomeAnimationTime <= 0 && Health > 0)
                 {
                     if (recDomeAnimation.X == 0) recDomeAnimation.X = texDome.Width / 3;
                     else recDomeAnimation.X = 0;

@@ -68,7 +68,12 @@ namespace BelriZa
                 else if (TotalTime >= SpawnTime)
                 {
                     //Animation
-                    if (Time >= AnimationSpeed) { recEnemyAnimation.X = 0; }
+                    if (Time >= AnimationSpeed)
+                    {
+                        if (recEnemyAnimation.X < texEnemy.Width - texEnemy.Width / texPlayerSpalten) recEnemyAnimation.X += texEnemy.Width / texPlayerSpalten;
+                        else recEnemyAnimation.X = 0;
+                        Time = 0;
+                    }
 
                     recEnemy.X -= 8;
                     recEnemyCollision.X -= 8;
@@ -78,10 +83,14 @@ namespace BelriZa
                     if (recEnemy.Y > Player.recPlayerPosition.Y)
                     {
                         recEnemy.Y -= 2;
+                        recEnemyCollision.Y -= 2;
+                        recEnemyCollision1.Y -= 2;
                     }
                     else if (recEnemy.Y < Player.recPlayerPosition.Y)
                     {
                         recEnemy.Y += 2;
+                        recEnemyCollision.Y += 2;
+                        recEnemyCollision1.Y += 2;
                     }
 
                     if (recEnemy.X < -texEnemy.Width) IsActive = false;

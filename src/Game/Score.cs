@@ -31,7 +31,7 @@ namespace BelriZa
         {
             double result = 0;
 
-            result = ((tempEnemiesKilled / tempBulletsShot) * 100);
+            if (tempBulletsShot > 0) result = ((tempEnemiesKilled / tempBulletsShot) * 100);
 
             return (int)System.Math.Round(result, 0);
         }

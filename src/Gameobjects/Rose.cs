@@ -108,7 +108,7 @@ namespace BelriZa
                     }
                     if (Time >= BlinkTime && !blinking)
                     {
-                        recRoseAnim.X = 0;
+                        recRoseAnim.X = texRose.Width / 2;
                         blinking = true;
                         Time = 0;
                     }
@@ -117,7 +117,7 @@ namespace BelriZa
                     {
                         if (Time >= 200)
                         {
-                            recRoseAnim.X = texRose.Width / 2;
+                            recRoseAnim.X = 0;
                             blinking = false;
                             Time = 0;
                         }

@@ -163,7 +163,7 @@ namespace BelriZa
                 recBackground = new Rectangle(0, 0, texBackground.Width, texBackground.Height);
                 recBackground1 = new Rectangle(texBackground.Width, 0, texBackground.Width, texBackground.Height);
                 recBG2 = new Rectangle(0, Screen.Height - texBG2.Height, texBG2.Width / 2, texBG2.Height);
-                recBG2Anim = recBG2;
+                recBG2Anim = new Rectangle(0, 0, recBG2.Width, recBG2.Height);
                 AnimTime = 50;
                 recForeground = new Rectangle(0, Screen.Height - texForeground.Height, texForeground.Width, texForeground.Height);
                 recForeground1 = new Rectangle(Screen.Width, Screen.Height - texForeground.Height, texForeground.Width, texForeground.Height);

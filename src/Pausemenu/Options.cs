@@ -146,8 +146,8 @@ namespace BelriZa {
 
 			if (padState1.IsButtonDown(Buttons.Y)) {
 				newSettings = SetToDefault();
-				MediaPlayer.Volume = oldSettings.volMusic;
-				SoundEffect.MasterVolume = oldSettings.volSFX;
+				MediaPlayer.Volume = newSettings.volMusic;
+				SoundEffect.MasterVolume = newSettings.volSFX;
 				Game1.saveGame.Scale = newSettings.Scale;
 				Game1.saveGame.xPos = newSettings.xPos;
 				Game1.saveGame.yPos = newSettings.yPos;
@@ -205,6 +205,7 @@ namespace BelriZa {
 						if (newSettings.vecDotMusic.X < 703) {
 							newSettings.volMusic += 0.1f;
 							newSettings.vecDotMusic.X += 26;
+							if (newSettings.volMusic > 1) newSettings.volMusic = 1.0f;
 							MediaPlayer.Volume = newSettings.volMusic;
 						}
 

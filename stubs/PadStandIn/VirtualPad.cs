@@ -46,7 +46,7 @@ namespace BelriZa
         // Game1 ruft base.Update nur im Menue und im Spiel, base.Draw aber in jedem Frame
         public override void Draw(GameTime gameTime)
         {
-            waitTime -= gameTime.ElapsedGameTime.TotalMilliseconds;
+            waitTime = Math.Max(0, waitTime - gameTime.ElapsedGameTime.TotalMilliseconds);
             string line;
             while (waitTime <= 0 && commands.TryDequeue(out line))
                 Apply(line);

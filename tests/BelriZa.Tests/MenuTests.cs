@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Xunit;
 
@@ -29,6 +32,15 @@ namespace BelriZa.Tests
             Assert.True(MediaPlayer.IsRepeating);
             game.StepUntil(() => Game1.showMainMenu);
             Assert.True(MainMenu.showMenu);
+
+            // Enter gilt nur einmal: das Pad eins steuert
+            TestGame again = new TestGame();
+            again.StepUntil(() => Game1.showTitleScreen);
+            List<Keys> keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            keys.Add(Keys.Enter);
+            again.Step();
+            keys.Remove(Keys.Enter);
+            Assert.Equal(PlayerIndex.One, Game1.Index);
         }
 
         [Fact]

@@ -214,6 +214,12 @@ namespace BelriZa.Tests
                 again.StepUntil(() => !LevelCreator.LevelScreen);
                 Assert.True(LevelCreator.LaserSignActive);
 
+                // Der Wurm trifft nur, wenn er aus dem Boden ist
+                Worm worm = LevelCreator.wormList[0];
+                Assert.False(worm.CheckCollision(worm.recEnemyCollision));
+                worm.recEnemyAnimation.X = worm.recEnemyAnimation.Width;
+                Assert.True(worm.CheckCollision(worm.recEnemyCollision));
+
                 TestGame.ClearEnemies();
                 again.StepUntil(() => Player.BossBarriere, 100);
                 Assert.False(Background.scrolling);

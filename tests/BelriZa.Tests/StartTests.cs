@@ -57,5 +57,28 @@ namespace BelriZa.Tests
             Assert.Equal(Ranking.gold, Game1.saveGame.LV1Ranking);
             Assert.Equal(Ranking.bronze, Game1.saveGame.LV3Ranking);
         }
+
+        [Fact]
+        public void MissingOptionsKeepProgressAndBrokenFilesAreReset()
+        {
+            TestGame game = new TestGame();
+            Directory.CreateDirectory(Path.GetDirectoryName(game.SaveFile(Global.fileName_level)));
+            File.WriteAllLines(game.SaveFile(Global.fileName_level), new[] { "Level3", "False" });
+            File.WriteAllLines(game.SaveFile(Global.fileName_ranking), new[] { "gold", "none", "none", "none" });
+            game.StepUntil(() => Game1.showTitleScreen);
+            game.Press("Start");
+            Assert.True(Game1.showMainMenu);
+            Assert.Equal(LevelCreator.Levels.Level3, Game1.saveGame.nextLevel);
+            Assert.Equal("Level3", File.ReadAllLines(game.SaveFile(Global.fileName_level))[0]);
+            Assert.Equal("gold", File.ReadAllLines(game.SaveFile(Global.fileName_ranking))[0]);
+
+            // Kaputte Daten werden auf die Vorgaben gesetzt, ohne ein weiteres Speichergeraet
+            File.WriteAllLines(game.SaveFile(Global.fileName_options), new[] { "abc" });
+            TestGame again = new TestGame(game.SaveFolder);
+            again.StepUntil(() => Game1.showTitleScreen);
+            again.Press("Start");
+            Assert.Equal("1", File.ReadAllLines(again.SaveFile(Global.fileName_options))[0]);
+            Assert.Single(again.Components, c => c is EasyStorage.SaveDevice);
+        }
     }
 }

@@ -690,7 +690,7 @@ namespace BelriZa
 
             tree2List.Clear();
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < 5; i++)
             {
                 Tree2 Tree2Obj = new Tree2();
 
@@ -1622,7 +1622,7 @@ namespace BelriZa
                 Bug1Obj.LoadContentAlternate(ContentClass, graphicsClass);
                 bug1List.Add(Bug1Obj);
             }
-            enemies+=44;
+            enemies+=43;
 
             for (int i = 0; i < 41; i++)
             {
@@ -1801,7 +1801,7 @@ namespace BelriZa
                 BugObj.LoadContentAlternate(ContentClass, graphicsClass);
                 bugList.Add(BugObj);
             }
-            enemies+=41;
+            enemies+=40;
             #region Spider
             for (int i = 0; i < 16; i++)
             {
@@ -2155,7 +2155,7 @@ namespace BelriZa
                 laserList.Add(LaserObj);
             }
 
-            for (int i = 0; i < 20; i++)
+            for (int i = 0; i < 26; i++)
             {
                 Worm WormObj = new Worm();
 

@@ -154,7 +154,10 @@ namespace BelriZa
         }
 
         protected override void UnloadContent()
-        {}
+        {
+            spriteBatch.Dispose();
+            renderTarget.Dispose();
+        }
 
         protected override void Update(GameTime gameTime)
         {
@@ -255,7 +258,7 @@ namespace BelriZa
                         MediaPlayer.Volume = saveGame.volMusic;
                         SoundEffect.MasterVolume = saveGame.volSFX;
                         }
-                        if (GamePad.GetState(PlayerIndex.Two).IsButtonDown(Buttons.Start) ||
+                        else if (GamePad.GetState(PlayerIndex.Two).IsButtonDown(Buttons.Start) ||
                             Keyboard.GetState().IsKeyDown(Keys.Enter))
                         {
                             MediaPlayer.Play(MainMenu.MenuSong);
@@ -273,7 +276,7 @@ namespace BelriZa
                         MediaPlayer.Volume = saveGame.volMusic;
                         SoundEffect.MasterVolume = saveGame.volSFX;
                         }
-                        if (GamePad.GetState(PlayerIndex.Three).IsButtonDown(Buttons.Start) ||
+                        else if (GamePad.GetState(PlayerIndex.Three).IsButtonDown(Buttons.Start) ||
                             Keyboard.GetState().IsKeyDown(Keys.Enter))
                         {
                             MediaPlayer.Play(MainMenu.MenuSong);
@@ -291,7 +294,7 @@ namespace BelriZa
                         MediaPlayer.Volume = saveGame.volMusic;
                         SoundEffect.MasterVolume = saveGame.volSFX;
                         }
-                        if (GamePad.GetState(PlayerIndex.Four).IsButtonDown(Buttons.Start) ||
+                        else if (GamePad.GetState(PlayerIndex.Four).IsButtonDown(Buttons.Start) ||
                             Keyboard.GetState().IsKeyDown(Keys.Enter))
                         {
                             MediaPlayer.Play(MainMenu.MenuSong);
@@ -477,8 +480,8 @@ namespace BelriZa
 
         public void Reset()
         {
+            UnloadContent();
             Initialize();
-            LoadContent();
         }
 
         public void PauseReset()
@@ -661,14 +664,18 @@ namespace BelriZa
                                 }
                             });
                 }
-                else
+                else if (!Global.SaveDevice.FileExists(Global.containerName, Global.fileName_level))
                 {
                     SetSaveToDefault();
                 }
             }
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+            {
+                SetSaveToDefault();
+            }
             catch
             {
-                PromptMe();
+                ((SaveDevice)saveDevice).PromptForDevice();
                 NoDevice = true;
             }
         }

@@ -184,6 +184,7 @@ namespace BelriZa
                         moving = false;
                         if (!IsHit)recPlayerAnimation.X = 0;
                     }
+                    else moving = true;
                     if (((padState1.IsButtonDown(Buttons.RightShoulder) && oldPadState1.IsButtonUp(Buttons.RightShoulder)) || (padState1.IsButtonDown(Buttons.RightTrigger) && oldPadState1.IsButtonUp(Buttons.RightTrigger))) && ShootTime >= ShootDelay)
                     {
                         BulletPlayer bullet = new BulletPlayer(recPlayerPosition.X + recPlayerPosition.Width/2, recPlayerPosition.Y + recPlayerPosition.Height/2, 5);
