@@ -82,8 +82,7 @@ namespace BelriZa
                     recEnemy.X -= 2;
                     foreach (Bullet x in bulletList)
                     {
-                        Bullet b = x;
-                        b.Update(gameTime);
+                        x.Update(gameTime);
                     }
                 }
             }
@@ -117,8 +116,7 @@ namespace BelriZa
                 }
                 foreach (Bullet x in bulletList)
                 {
-                    Bullet b = x;
-                    b.Update(gameTime);
+                    x.Update(gameTime);
                 }
                 recEnemy.X -= 2;
                 recEnemyCollision.X -= 2;

@@ -53,8 +53,8 @@ namespace BelriZa
 
         public void Update(GameTime gameTime)
         {
-            if (muendung) AnimationTime += (float)gameTime.ElapsedGameTime.Milliseconds;
-            else AnimRotationTime += (float)gameTime.ElapsedGameTime.Milliseconds;
+            if (muendung) AnimationTime += gameTime.ElapsedGameTime.Milliseconds;
+            else AnimRotationTime += gameTime.ElapsedGameTime.Milliseconds;
             if (!IsActive) return;
             if (AnimationTime >= 70f && muendung)
             {
@@ -123,8 +123,8 @@ namespace BelriZa
 
         public void Update(GameTime gameTime)
         {
-            if (muendung) AnimationTime += (float)gameTime.ElapsedGameTime.Milliseconds;
-            else AnimRotationTime += (float)gameTime.ElapsedGameTime.Milliseconds;
+            if (muendung) AnimationTime += gameTime.ElapsedGameTime.Milliseconds;
+            else AnimRotationTime += gameTime.ElapsedGameTime.Milliseconds;
             if (!IsActive) return;
             if (AnimationTime >= 70f && muendung)
             {
@@ -198,7 +198,7 @@ namespace BelriZa
         public void Update(GameTime gameTime)
         {
             if (!IsActive) return;
-            AnimationTime += (float)gameTime.ElapsedGameTime.Milliseconds;
+            AnimationTime += gameTime.ElapsedGameTime.Milliseconds;
             if (AnimationTime >= 70f)
             {
                 if (recBulletAnimation.X < texBullet.Width * 3/4)
@@ -291,8 +291,8 @@ namespace BelriZa
 
         public void Update(GameTime gameTime)
         {
-            AnimationTime += (float)gameTime.ElapsedGameTime.Milliseconds;
-            spreadTime -= (float)gameTime.ElapsedGameTime.Milliseconds;
+            AnimationTime += gameTime.ElapsedGameTime.Milliseconds;
+            spreadTime -= gameTime.ElapsedGameTime.Milliseconds;
 
             if (!IsActive) return;
             if (AnimationTime >= 100f)

@@ -33,7 +33,7 @@ namespace BelriZa
 
         public void Update(GameTime gameTime)
         {
-            TotalTime += (float)gameTime.ElapsedGameTime.Milliseconds;
+            TotalTime += gameTime.ElapsedGameTime.Milliseconds;
             if (!IsActive) return;
             if (TotalTime >= SpawnTime)
             {

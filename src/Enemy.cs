@@ -126,8 +126,7 @@ namespace BelriZa
                     recEnemy.X -= 2;
                     foreach (Bullet x in bulletList)
                     {
-                        Bullet b = x;
-                        b.Update(gameTime);
+                        x.Update(gameTime);
                     }
                 }
             }
@@ -151,8 +150,7 @@ namespace BelriZa
                 }
                 foreach (Bullet x in bulletList)
                 {
-                    Bullet b = x;
-                    b.Update(gameTime);
+                    x.Update(gameTime);
                 }
                 //Und langsam übern Bildschirm schieben
                 recEnemy.X -= 2;

@@ -120,7 +120,7 @@ namespace BelriZa
                     break;
             }
             
-            if((int)newRank > (int)GetLevelScore(level))
+            if(newRank > GetLevelScore(level))
             {
                 SetLevelScore(level, newRank);
                 SaveRankings();
